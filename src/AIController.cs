@@ -173,7 +173,7 @@ public class AIController : MonoBehaviour {
 	}
 	/// <summary>
 	/// This plays the chosen cards or passes. A null result, an empty result, or a result that
-	/// CheckCardInEventID maps to default(EmergenceMode) all count as a pass. A pass re-sends the
+	/// CheckCardInEventID maps to default(EventID), EventID.None, all count as a pass. A pass re-sends the
 	/// previous cards, owner and chain count.
 	/// </summary>
 	IEnumerator PlayEnter(){
@@ -181,7 +181,7 @@ public class AIController : MonoBehaviour {
 		listCardAiPlay = CheckList ();
 		if (listCardAiPlay != null) {
 			if (listCardAiPlay.Count != 0) {
-				if (CheckController.instance.CheckCardInEventID (listCardAiPlay) != default(EmergenceMode)) {
+				if (CheckController.instance.CheckCardInEventID (listCardAiPlay) != default(EventID)) {
 					GameController.instance.PlayCard (listCardAiPlay, _IndexPlayer);
 					GameController.instance.TurnNext (indexTurn, _IndexPlayer, listCardAiPlay,true,_IndexPlayer,countChat);
 					// The hand is replaced by the list that RemoveListCardTolist returns. The
