@@ -108,6 +108,29 @@ public abstract class EngineTest
         return false;
     }
 
+    protected static string Played(IndexPlayed turn)
+    {
+        return string.Join(" ", turn.ListCard.ConvertAll(c => c.Name));
+    }
+
+    /// <summary>
+    /// Leaves the human one card, 3s, on its free lead and plays it, so the human finishes first.
+    /// </summary>
+    protected static void HumanFinishesFirst()
+    {
+        NewGame(3);
+        Human._listCard.RemoveAll(c => c.Name != "3s");
+        for (int i = Human.PanelHand.childCount - 1; i >= 0; i--)
+        {
+            if (Human.PanelHand.GetChild(i).name != "3s")
+            {
+                Object.DestroyImmediate(Human.PanelHand.GetChild(i).gameObject);
+            }
+        }
+        Assert.True(Program.Run("pick 3s"));
+        Assert.True(Program.Run("go"));
+    }
+
     /// <summary>
     /// The human plays the first single that the play button accepts, or passes, until the round
     /// ends; the bots play as they do.

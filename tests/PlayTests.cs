@@ -19,29 +19,6 @@ public class PlayTests : EngineTest
         return cards;
     }
 
-    static string Played(IndexPlayed turn)
-    {
-        return string.Join(" ", turn.ListCard.ConvertAll(c => c.Name));
-    }
-
-    /// <summary>
-    /// Leaves the human one card, 3s, on its free lead and plays it, so the human finishes first.
-    /// </summary>
-    protected static void HumanFinishesFirst()
-    {
-        NewGame(3);
-        Human._listCard.RemoveAll(c => c.Name != "3s");
-        for (int i = Human.PanelHand.childCount - 1; i >= 0; i--)
-        {
-            if (Human.PanelHand.GetChild(i).name != "3s")
-            {
-                Object.DestroyImmediate(Human.PanelHand.GetChild(i).gameObject);
-            }
-        }
-        Assert.True(Program.Run("pick 3s"));
-        Assert.True(Program.Run("go"));
-    }
-
     [Fact]
     public void StartShowsTheMenuAndPlayDealsSortedHandsAndTheHolderOfThreeOfSpadesOpens()
     {
@@ -172,6 +149,31 @@ public class PlayTests : EngineTest
         Assert.Equal(3f, bot.score);
         Assert.Equal(-3f, Human.score);
         Assert.Equal("-3", Game.lstTxtScore[0].text);
+    }
+
+    [Fact]
+    public void TheHumanChopsATwoWithAFourOfAKindPickedByOneCard()
+    {
+        NewGame(189);
+        Game.ListAIController[0]._listCard.Clear();
+        Game.ListAIController[0]._listCard.AddRange(Cards("5d 6d"));
+        Game.ListAIController[1]._listCard.Clear();
+        Game.ListAIController[1]._listCard.AddRange(Cards("9c Tc"));
+        Game.ListAIController[2]._listCard.Clear();
+        Game.ListAIController[2]._listCard.AddRange(Cards("2h"));
+        Game.ListAIController[2]._aiControl.LevelBot = TypeBot.Attack;
+        Program.Run("pick 4s");
+        Program.Run("go");
+        Assert.Equal(new List<string> { "2h" }, Panel(Game.PanelFirst));
+        Assert.Equal(3f, Game.ListAIController[2].score);
+
+        Assert.True(Program.Run("pick 3s"));
+        Assert.True(Raised("3h"));
+        Assert.True(Program.Run("go"));
+
+        Assert.DoesNotContain("3c", Hand());
+        Assert.Equal(3f, Human.score);
+        Assert.Equal(0f, Game.ListAIController[2].score);
     }
 
     [Fact]
