@@ -155,7 +155,7 @@ public static class Program
 
     /// <summary>
     /// Runs frames until the play/look, again or finish button shows or the Menu is up, with no
-    /// scene load under way, or until 60 s of game time have passed.
+    /// scene load or move under way, or until 60 s of game time have passed.
     /// </summary>
     public static void Settle()
     {
@@ -170,7 +170,7 @@ public static class Program
 
     static bool Waiting()
     {
-        if (Object.FindObjectOfType<AutoFade>() != null)
+        if (Object.FindObjectOfType<AutoFade>() != null || Object.FindObjectOfType<iTween>() != null)
         {
             return false;
         }
