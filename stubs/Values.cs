@@ -51,8 +51,6 @@ namespace UnityEngine
 
     public struct Color
     {
-        public float r, g, b, a;
-
         public static Color clear
         {
             get { return new Color(); }
