@@ -275,14 +275,21 @@ public static class Program
         return string.Join(" ", marks);
     }
 
+    /// <summary>
+    /// A hand card is raised when its face stands above the card.
+    /// </summary>
+    public static bool Raised(Transform card)
+    {
+        return card.childCount > 0 && card.GetChild(0).position.y > card.position.y + 1f;
+    }
+
     static string Names(Transform panel, bool markRaised)
     {
         List<string> names = new List<string>();
         for (int i = 0; i < panel.childCount; i++)
         {
             Transform card = panel.GetChild(i);
-            bool raised = markRaised && card.childCount > 0 && card.GetChild(0).position.y > card.position.y + 1f;
-            names.Add(card.name + (raised ? "^" : ""));
+            names.Add(card.name + (markRaised && Raised(card) ? "^" : ""));
         }
         return string.Join(" ", names);
     }

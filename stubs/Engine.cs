@@ -47,7 +47,10 @@ namespace UnityEngine
                     MonoBehaviour b = c as MonoBehaviour;
                     if (b != null && !b.started && b.enabled && go.activeInHierarchy)
                     {
-                        AwakeTree(go);
+                        if (!b.awoken)
+                        {
+                            AwakeTree(go);
+                        }
                         b.started = true;
                         Send(b, "Start");
                     }

@@ -102,7 +102,7 @@ public abstract class EngineTest
             Transform t = Human.PanelHand.GetChild(i);
             if (t.name == card)
             {
-                return t.GetChild(0).position.y > t.position.y + 1f;
+                return Program.Raised(t);
             }
         }
         return false;
