@@ -663,7 +663,7 @@ public class AIController : MonoBehaviour {
 									// second beat gives 3 * 2 = 6 points. The same amount is taken
 									// from the player being beaten.
 									score = score + scoreAdd * countChat;
-									StartCoroutine (ShowAddScoreWhenAttack ());
+									StartCoroutine (ShowAddScoreWhenAttack (scoreAdd * countChat));
 									for (int i = 0; i < GameController.instance.listPlayInTurn.Count; i++) {
 										// The list check is by reference. Only the entry holding
 										// the very list object stored in lastCard is charged, not
@@ -790,7 +790,7 @@ public class AIController : MonoBehaviour {
 										scoreAdd = 3;
 									}
 									score = score + scoreAdd * countChat;
-									StartCoroutine (ShowAddScoreWhenAttack ());
+									StartCoroutine (ShowAddScoreWhenAttack (scoreAdd * countChat));
 									for (int i = 0; i < GameController.instance.listPlayInTurn.Count; i++) {
 										if (GameController.instance.listPlayInTurn [i].IsPlay && CheckController.instance.CheckAbleBlockListCard (GameController.instance.listPlayInTurn [i].ListCard)
 										    && GameController.instance.listPlayInTurn [i].ListCard == lastCard &&
@@ -850,7 +850,7 @@ public class AIController : MonoBehaviour {
 										scoreAdd = 3;
 									}
 									score = score + scoreAdd * countChat;
-									StartCoroutine (ShowAddScoreWhenAttack ());
+									StartCoroutine (ShowAddScoreWhenAttack (scoreAdd * countChat));
 									for (int i = 0; i < GameController.instance.listPlayInTurn.Count; i++) {
 										if (GameController.instance.listPlayInTurn [i].IsPlay && CheckController.instance.CheckAbleBlockListCard (GameController.instance.listPlayInTurn [i].ListCard)
 										    && GameController.instance.listPlayInTurn [i].ListCard == lastCard &&
@@ -916,10 +916,10 @@ public class AIController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This briefly reuses the end-game label to show a fixed "+3" for 1.5 seconds.
+	/// This briefly reuses the end-game label to show the points gained for 1.5 seconds.
 	/// </summary>
-	IEnumerator ShowAddScoreWhenAttack(){
-		textEndgame.text = "+3";
+	IEnumerator ShowAddScoreWhenAttack(int add){
+		textEndgame.text = "+" + add;
 		isEndGameGO.SetActive (true);
 		yield return new WaitForSeconds (1.5f);
 		isEndGameGO.SetActive (false);

@@ -1328,7 +1328,7 @@ public class CheckController : MonoBehaviour
 
 	/// <summary>
 	/// True for a dealt hand that wins outright: six pairs, four pigs, five consecutive pairs, a
-	/// 12-card straight starting at Point 0, or twelve cards of one colour group.
+	/// 12-card straight starting at Point 0, or at least twelve cards of one colour group.
 	/// </summary>
 	public bool CheckToiTrang(List<OfflineBaseCard> lst)
 	{
@@ -1370,7 +1370,7 @@ public class CheckController : MonoBehaviour
 				num_diamond++;
 			}
 		}
-		if (num_diamond == 12 || num_club == 12) 
+		if (num_diamond >= 12 || num_club >= 12) 
 		{
 			return true;
 		}
@@ -1408,9 +1408,7 @@ public class CheckController : MonoBehaviour
 
 	/// <summary>
 	/// True when listFirst is a set that some other play can cut: a single pig, a pig pair or
-	/// triple, a four, three consecutive pairs or four consecutive pairs. Pig pairs and triples
-	/// classify as DoublePig and TriplePig, so the DoubleCard and TripleCard checks with Point 12
-	/// never hold.
+	/// triple, a four, three consecutive pairs or four consecutive pairs.
 	/// </summary>
 	public bool CheckAbleBlockListCard(List<OfflineBaseCard> lst)
 	{
@@ -1418,11 +1416,11 @@ public class CheckController : MonoBehaviour
 		{
 			return true;
 		}
-		if (CheckCardInEventID (lst) == EventID.DoubleCard && lst [0].Point == 12) 
+		if (CheckCardInEventID (lst) == EventID.DoublePig && lst [0].Point == 12) 
 		{
 			return true;
 		}
-		if (CheckCardInEventID (lst) == EventID.TripleCard && lst [0].Point == 12) 
+		if (CheckCardInEventID (lst) == EventID.TriplePig && lst [0].Point == 12) 
 		{
 			return true;
 		}
@@ -1528,7 +1526,7 @@ public class CheckController : MonoBehaviour
 				{
 					return InitializeCard.instance.SelectThreePairsFromListCard (lst, 8) [0];
 				} 
-				else if (InitializeCard.instance.SelectThreePairsFromListCard (lst, 6)[0] != null)
+				else if (InitializeCard.instance.SelectThreePairsFromListCard (lst, 6)[0] != null && CheckListCardHigher (listFirst, InitializeCard.instance.SelectThreePairsFromListCard (lst, 6) [0]))
 				{
 					return InitializeCard.instance.SelectThreePairsFromListCard (lst, 6) [0];
 				} 
@@ -1688,7 +1686,7 @@ public class CheckController : MonoBehaviour
 						}
 					}
 				} 
-				else if (InitializeCard.instance.SelectThreePairsFromListCard (lst, 6)[0] != null)
+				else if (InitializeCard.instance.SelectThreePairsFromListCard (lst, 6)[0] != null && CheckListCardHigher (listFirst, InitializeCard.instance.SelectThreePairsFromListCard (lst, 6) [0]))
 				{
 					for (int i = 0; i <InitializeCard.instance.SelectThreePairsFromListCard (lst, 6)[0].Count; i++) 
 					{
@@ -1724,8 +1722,8 @@ public class CheckController : MonoBehaviour
 	/// <summary>
 	/// True when lst is a valid cut against listFirst by their classified types: four consecutive
 	/// pairs cut pigs, fours, three pair runs and smaller four pair runs; fours cut pigs, pig pairs
-	/// and three pair runs; a three pair run cuts a pig or another three pair run; a higher pig
-	/// cuts a pig.
+	/// and three pair runs; a three pair run cuts a pig or a lower three pair run; a higher pig,
+	/// pig pair or pig triple cuts its like.
 	/// </summary>
 	public bool isCheckBlockCard(List<OfflineBaseCard> lst, List<OfflineBaseCard> listFirst)
 	{
@@ -1742,12 +1740,12 @@ public class CheckController : MonoBehaviour
 					return true;
 				}
 			}
-			// Same-type matches here test only type, not which run is higher.
-			if (eventFirst == EventID.FourDoubleCardStraight && eventSecond == EventID.FourDoubleCardStraight)
+			// A run of pairs cuts a run of the same length only when it is higher.
+			if (eventFirst == EventID.FourDoubleCardStraight && eventSecond == EventID.FourDoubleCardStraight && CheckListCardHigher (listFirst, lst))
 			{
 				return true;
 			}
-			if (eventFirst == EventID.ThreeDoubleCardStraight && eventSecond == EventID.ThreeDoubleCardStraight) 
+			if (eventFirst == EventID.ThreeDoubleCardStraight && eventSecond == EventID.ThreeDoubleCardStraight && CheckListCardHigher (listFirst, lst)) 
 			{
 				return true;
 			}
@@ -1764,6 +1762,10 @@ public class CheckController : MonoBehaviour
 			}
 			// Pig over pig compares Index, so the higher suit wins.
 			if (eventFirst == EventID.CardPig && eventSecond == EventID.CardPig && lst [0].Index > listFirst [0].Index)
+			{
+				return true;
+			}
+			if ((eventFirst == EventID.DoublePig || eventFirst == EventID.TriplePig) && eventSecond == eventFirst && CheckListCardHigher (listFirst, lst))
 			{
 				return true;
 			}

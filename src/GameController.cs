@@ -532,6 +532,8 @@ public class GameController : MonoBehaviour
             }
             catch
             {
+                listPlayInTurn = new List<IndexPlayed>();
+                IndexPlayedLast = 0;
                 StartGame();
             }
 

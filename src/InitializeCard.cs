@@ -653,7 +653,7 @@ public class InitializeCard : MonoBehaviour
             // When the run's rank equals objCard's rank, only objCard itself is accepted. This
             // guarantees the played card is part of the straight rather than another suit of the
             // same rank.
-            if (lst[i].Point == j + 1)
+            if (lst[i].Point == j + 1 && lst[i].Point != POINT_CARD[POINT_CARD.Length - 1])
             {
 
                 if (lst[i].Point == objCard.Point)
@@ -722,6 +722,7 @@ public class InitializeCard : MonoBehaviour
                 listSanh[k] = list;
                 RemoveListCardTolist(temp, listSanh[k]);
                 k++;
+                i--;
             }
         }
         return listSanh;
@@ -741,6 +742,7 @@ public class InitializeCard : MonoBehaviour
                 listSanh[k] = list;
                 RemoveListCardTolist(temp, listSanh[k]);
                 k++;
+                i--;
             }
         }
         return listSanh;
@@ -806,13 +808,15 @@ public class InitializeCard : MonoBehaviour
     }
     /// <summary>
     /// Looks for runs of consecutive-rank pairs of at least 3 pairs (6 cards). The chain follows
-    /// pair order, so SelectDoubleCard must yield pairs in ascending rank. After a hit, the pairs
-    /// are recomputed from the remaining cards. A miss resets both result slots.
+    /// pair order, so the cards are sorted first and SelectDoubleCard yields pairs in ascending
+    /// rank. After a hit, the pairs are recomputed from the remaining cards. A miss clears the
+    /// current result slot.
     /// </summary>
     public List<OfflineBaseCard>[] SelectThreePairsFromListCard(List<OfflineBaseCard> lst)
     {
         List<OfflineBaseCard> temp = new List<OfflineBaseCard>();
         temp = ReplaceListCard(lst, temp);
+        SortCard(temp);
         List<OfflineBaseCard>[] ThreePair = new List<OfflineBaseCard>[6];
         List<OfflineBaseCard>[] Result = new List<OfflineBaseCard>[2];
         ThreePair = SelectDoubleCard(temp);
@@ -851,7 +855,7 @@ public class InitializeCard : MonoBehaviour
                 }
                 else
                 {
-                    Result = new List<OfflineBaseCard>[2];
+                    Result[k] = null;
 
                 }
             }
@@ -965,6 +969,7 @@ public class InitializeCard : MonoBehaviour
                     ThreePair = SelectDoubleCard(temp);
                     SortCard(Result);
                     k++;
+                    break;
                 }
                 else
                 {
@@ -1013,6 +1018,7 @@ public class InitializeCard : MonoBehaviour
                     }
                     SortCard(Result);
                     k++;
+                    break;
                 }
                 else
                 {

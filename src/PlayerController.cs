@@ -99,6 +99,8 @@ public class PlayerController : MonoBehaviour
 
 	public void StartGamenew()
 	{
+		saveWin = false;
+		isAddedScore = false;
 		StartCoroutine(_InsCard());
 	}
 
@@ -418,7 +420,7 @@ public class PlayerController : MonoBehaviour
 						num = 3;
 					}
 					score += num * countChat;
-					StartCoroutine(ShowAddScoreWhenAttack());
+					StartCoroutine(ShowAddScoreWhenAttack(num * countChat));
 					// Every earlier blockable play in this round that is the same list object as
 					// lastCard, made by another seat, loses the points this seat gained. Matching
 					// is by reference, not by content.
@@ -499,10 +501,9 @@ public class PlayerController : MonoBehaviour
 		}
 	}
 
-	private IEnumerator ShowAddScoreWhenAttack()
+	private IEnumerator ShowAddScoreWhenAttack(int add)
 	{
-		// Always shows "+3", even when the chop scored a different amount.
-		textEndgame.text = "+3";
+		textEndgame.text = "+" + add;
 		isEndGameGO.SetActive(value: true);
 		yield return new WaitForSeconds(1.5f);
 		isEndGameGO.SetActive(value: false);

@@ -77,6 +77,9 @@ public class PlayTests : EngineTest
         Assert.Equal(Names(InitializeCard.instance.SortCardHard3(hand)), Names(HandCards()));
         Program.Run("sort");
         Assert.Equal(Names(InitializeCard.instance.SortCard(hand)), Names(HandCards()));
+
+        Assert.Equal("3s 3c 4s 4c 5s 5c 9d", Names(InitializeCard.instance.SortCardHard(Cards("5s 9d 3s 4c 3c 5c 4s"))));
+        Assert.Equal("3s 3c 4s 4c 5s 5c 9s 9c Js Jc", Names(InitializeCard.instance.SortCardHard(Cards("3s 3c 4s 4c 5s 5c 9s 9c Js Jc"))));
     }
 
     [Fact]

@@ -70,7 +70,7 @@ public class RulesTests : EngineTest
     }
 
     [Fact]
-    public void FourOfAKindOrThreeConsecutivePairsChopASingleTwo()
+    public void FourOfAKindOrConsecutivePairsChopTwosAndOnlyAHigherRunOfPairsCutsARun()
     {
         List<OfflineBaseCard> two = Cards("2h");
         Assert.True(Check.CheckAbleBlockListCard(two));
@@ -82,6 +82,14 @@ public class RulesTests : EngineTest
         Assert.Equal("9s 9c 9d 9h", Names(Check.CheckBlockCard(Cards("4d 9s 9c 9d 9h Kh"), two)));
         Assert.Equal("3s 3c 4s 4c 5s 5c", Names(Check.CheckBlockCard(Cards("3s 3c 4s 4c 5s 5c Kh"), two)));
         Assert.Null(Check.CheckBlockCard(Cards("4d 5s 5d Kh 2s"), two));
+
+        Assert.True(Check.isCheckBlockCard(Cards("9s 9c 9d 9h"), Cards("2s 2h")));
+        Assert.True(Check.isCheckBlockCard(Cards("2d 2h"), Cards("2s 2c")));
+        Assert.True(Check.isCheckBlockCard(Cards("3s 3c 4s 4c 5s 5c 6s 6c"), Cards("2s 2c 2d")));
+        Assert.Equal("9s 9c 9d 9h", Names(Check.CheckBlockCard(Cards("4d 9s 9c 9d 9h"), Cards("2s 2h"))));
+        Assert.False(Check.isCheckBlockCard(Cards("3s 3c 4s 4c 5s 5c"), Cards("6s 6c 7s 7c 8s 8c")));
+        Assert.True(Check.isCheckBlockCard(Cards("6s 6c 7s 7c 8s 8c"), Cards("3s 3c 4s 4c 5s 5c")));
+        Assert.Null(Check.CheckBlockCard(Cards("3s 3c 4s 4c 5s 5c Kh"), Cards("6s 6c 7s 7c 8s 8c")));
     }
 
     [Fact]
@@ -93,6 +101,8 @@ public class RulesTests : EngineTest
         Assert.Equal("9c", Names(Check.SuggestListCard(hand, Cards("8h"))));
         Assert.Equal("9c 9d", Names(Check.SuggestListCard(hand, Cards("7s 7c"), Cards("9d")[0])));
         Assert.Empty(Check.SuggestListCard(hand, Cards("Ks Kc")));
+        Assert.Equal("3h 4h 5h", Names(Check.SuggestListCard(Cards("3s 3h 4s 4h 5s 5h Kd"), Cards("3c 4d 5d"))));
+        Assert.Empty(Check.SuggestListCard(Cards("9d Ks As 2s"), Cards("5s 6s 7s"), Cards("2s")[0]));
     }
 
     [Fact]
